@@ -1,0 +1,14 @@
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+
+public partial class Includes_Controles_RalsaraNumerico
+{
+    /// <summary>
+    /// Control de campo localizado en el código.
+    /// </summary>
+    protected TextBox txtNumerico;
+}
