@@ -262,7 +262,7 @@ public partial class Includes_Controles_RalsaraHora : System.Web.UI.UserControl
     {
         get
         {
-            if (txtHora.Text != String.Empty)
+            if (txtHora.Text.Trim(' ', ':') != String.Empty)
             {
                 _hora = TimeSpan.Parse(txtHora.Text);
                 return _hora;

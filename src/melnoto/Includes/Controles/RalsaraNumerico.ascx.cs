@@ -267,7 +267,7 @@ public partial class Includes_Controles_RalsaraNumerico : System.Web.UI.UserCont
                 }
 
                 // Se aplica el formato al texbox.
-                txtNumerico.Text = Convert.ToDouble(_numero).ToString(formato);
+                txtNumerico.Text = Convert.ToDouble(value).ToString(formato);
 
             }
         }
