@@ -11,12 +11,8 @@ let servidor, navegador, pagina, errores;
 
 before(async () => {
     servidor = spawn(__dirname + "/../serve.sh", { env: { ...process.env, PORT: PUERTO }, stdio: "inherit" });
-    for (let intento = 0; ; intento++) {
-        try {
-            if ((await fetch(DIRECCION)).ok) break;
-        } catch (e) {
-            if (intento > 120) throw e;
-        }
+    for (let intento = 0; !(await fetch(DIRECCION).then((respuesta) => respuesta.ok, () => false)); intento++) {
+        assert.ok(intento < 120, "./serve.sh no sirve la página");
         await new Promise((listo) => setTimeout(listo, 1000));
     }
     navegador = await chromium.launch({
