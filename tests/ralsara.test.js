@@ -28,8 +28,8 @@ after(async () => {
 });
 
 // Abre la página de ejemplo y anota sus errores de script.
-async function abrir() {
-    pagina = await navegador.newPage();
+async function abrir(opciones) {
+    pagina = await navegador.newPage(opciones);
     errores = [];
     pagina.on("pageerror", (error) => errores.push(error.message));
     await pagina.goto(DIRECCION);
@@ -56,7 +56,8 @@ async function escribir(campo, texto) {
 // Envía la página con el botón y devuelve lo que el servidor lee de vuelta.
 async function enviar() {
     await pagina.evaluate(() => window.conBoton = true);
-    await Promise.all([pagina.waitForEvent("load"), pagina.click("#btnEnviar")]);
+    const [respuesta] = await Promise.all([pagina.waitForNavigation(), pagina.click("#btnEnviar")]);
+    assert.strictEqual(respuesta.status(), 200);
     return pagina.textContent("#lblResultado");
 }
 
@@ -69,7 +70,7 @@ test("RalsaraHora: el servidor escribe sus horas y lee las tecleadas", async () 
     await abrir();
     assert.strictEqual(await pagina.inputValue(entrada), "09:05");
     assert.strictEqual(await pagina.inputValue(salida), "  :  :  ");
-    assert.strictEqual(await pagina.getAttribute(entrada, "onkeydown"), "AutoHora(this);Intro(this);");
+    assert.strictEqual(await pagina.getAttribute(salida, "onkeydown"), "AutoHora(this);SinIntro(this);");
     assert.strictEqual(await pagina.getAttribute(salida, "onchange"), "HoraFormat(event,'HHMMSS');");
     assert.strictEqual(await pagina.getAttribute(salida, "maxlength"), "8");
     await escribir(entrada, "1430");
@@ -83,6 +84,14 @@ test("RalsaraHora: con los campos de hora en blanco el servidor lee vacía", asy
     await pagina.keyboard.press("Backspace");
     assert.match(await enviar(), /Entrada: vacía; Salida: vacía;/);
     assert.strictEqual(await pagina.inputValue(entrada), "  :  ");
+});
+
+test("Sin JavaScript, el servidor lee vacías las horas y el número a medio escribir", async () => {
+    await abrir({ javaScriptEnabled: false });
+    await pagina.fill(entrada, "14:");
+    await pagina.fill(salida, "14");
+    await pagina.fill(importe, "-");
+    assert.match(await enviar(), /Entrada: vacía; Salida: vacía; Cantidad: 1500; Importe: vacío;/);
 });
 
 test("RalsaraNumerico: el servidor escribe sus números y lee los tecleados", async () => {
@@ -122,16 +131,18 @@ test("RalsaraHora en el navegador: teclas, formato, hora automática e Intro", a
     await pagina.keyboard.press("Tab");
     assert.strictEqual(await pagina.inputValue(entrada), "  :  ");
 
-    // Intro en la hora vacía escribe la hora actual y pasa al campo siguiente.
+    // Con AutoHora="false" e Intro="true", Intro deja la hora vacía y pasa al campo siguiente.
     await pagina.click(entrada);
     await pagina.keyboard.press("Enter");
-    const [horas, minutos] = (await pagina.inputValue(entrada)).split(":").map(Number);
-    const ahora = new Date();
-    assert.ok(Math.abs(ahora.getHours() * 60 + ahora.getMinutes() - horas * 60 - minutos) % 1439 <= 1);
+    assert.strictEqual(await pagina.inputValue(entrada), "  :  ");
     assert.strictEqual(await pagina.evaluate(() => document.activeElement.id), "horaSalida_txtHora");
 
-    // Con AutoHora="false", Intro ni pasa al campo siguiente ni envía el formulario.
+    // Con AutoHora y sin Intro, Intro en la hora vacía escribe la hora actual, sin pasar al campo siguiente ni enviar.
+    await pagina.keyboard.press("Backspace");
     await pagina.keyboard.press("Enter");
+    const [horas, minutos] = (await pagina.inputValue(salida)).split(":").map(Number);
+    const ahora = new Date();
+    assert.ok(Math.abs(ahora.getHours() * 60 + ahora.getMinutes() - horas * 60 - minutos) % 1439 <= 1);
     assert.strictEqual(await pagina.evaluate(() => document.activeElement.id), "horaSalida_txtHora");
     assert.strictEqual(await pagina.evaluate(() => window.enviado), undefined);
 });

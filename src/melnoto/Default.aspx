@@ -35,8 +35,8 @@
 </head>
 <body>
     <form id="form1" runat="server">
-        <p>Hora de entrada: <ralsara:Hora ID="horaEntrada" runat="server" FormatoHora="HHMM" Intro="true" /></p>
-        <p>Hora de salida: <ralsara:Hora ID="horaSalida" runat="server" FormatoHora="HHMMSS" AutoHora="false" /></p>
+        <p>Hora de entrada: <ralsara:Hora ID="horaEntrada" runat="server" FormatoHora="HHMM" Intro="true" AutoHora="false" /></p>
+        <p>Hora de salida: <ralsara:Hora ID="horaSalida" runat="server" FormatoHora="HHMMSS" /></p>
         <p>Cantidad: <ralsara:Numerico ID="numCantidad" runat="server" NumDecimales="0" SeparadorMiles="true" /></p>
         <p>Importe: <ralsara:Numerico ID="numImporte" runat="server" NumDecimales="2" SeparadorMiles="true" PermiteNegativos="true" AutoCero="true" /></p>
         <p>Nombre: <ralsara:Texto ID="txtNombre" runat="server" Mayusculas="true" Intro="true" MaxLength="20" ToolTip="Nombre en mayúsculas" /></p>

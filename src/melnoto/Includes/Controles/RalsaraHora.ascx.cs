@@ -78,7 +78,7 @@ public partial class Includes_Controles_RalsaraHora : System.Web.UI.UserControl
     {
         get
         {
-            return _enabled;
+            return txtHora.Enabled;
         }
        set
         {
@@ -191,7 +191,7 @@ public partial class Includes_Controles_RalsaraHora : System.Web.UI.UserControl
             txtHora.Attributes.Add("onkeydown", "SinIntro(this);");
 
         if (_autohora)
-            txtHora.Attributes.Add("onkeydown", "AutoHora(this);Intro(this);"); 
+            txtHora.Attributes.Add("onkeydown", "AutoHora(this);" + (_intro ? "Intro(this);" : "SinIntro(this);")); 
         // Se agrega la función para evitar caracteres inválidos.
         txtHora.Attributes.Add("onkeypress", "KeyHora(event);");
         txtHora.Attributes.Add("onchange", "HoraFormat(event,'" + _formato + "');");
@@ -262,9 +262,10 @@ public partial class Includes_Controles_RalsaraHora : System.Web.UI.UserControl
     {
         get
         {
-            if (txtHora.Text.Trim(' ', ':') != String.Empty)
+            TimeSpan hora;
+            if (TimeSpan.TryParseExact(txtHora.Text.Trim(), new[] { @"h\:m", @"h\:m\:s" }, null, out hora))
             {
-                _hora = TimeSpan.Parse(txtHora.Text);
+                _hora = hora;
                 return _hora;
             }
             else

@@ -70,7 +70,7 @@ public partial class Includes_Controles_RalsaraNumerico : System.Web.UI.UserCont
     {
         get
         {
-            return _enabled;
+            return txtNumerico.Enabled;
         }
         set
         {
@@ -282,9 +282,10 @@ public partial class Includes_Controles_RalsaraNumerico : System.Web.UI.UserCont
         get
         {
 
-            if (txtNumerico.Text != String.Empty)
+            double numero;
+            if (Double.TryParse(txtNumerico.Text, out numero))
             {
-                _numero = Double.Parse(txtNumerico.Text);
+                _numero = numero;
                 return _numero;
             }
             else

@@ -127,7 +127,7 @@ public partial class Includes_Controles_RalsaraTexto : System.Web.UI.UserControl
     {
         get
         {
-            return _enabled;
+            return txtTexto.Enabled;
         }
         set
         {
