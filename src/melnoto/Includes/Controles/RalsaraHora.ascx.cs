@@ -191,7 +191,7 @@ public partial class Includes_Controles_RalsaraHora : System.Web.UI.UserControl
             txtHora.Attributes.Add("onkeydown", "SinIntro(this);");
 
         if (_autohora)
-            txtHora.Attributes.Add("onkeydown", "AutoHora(this);" + (_intro ? "Intro(this);" : "SinIntro(this);")); 
+            txtHora.Attributes.Add("onkeydown", "AutoHora(this);" + txtHora.Attributes["onkeydown"]); 
         // Se agrega la función para evitar caracteres inválidos.
         txtHora.Attributes.Add("onkeypress", "KeyHora(event);");
         txtHora.Attributes.Add("onchange", "HoraFormat(event,'" + _formato + "');");
